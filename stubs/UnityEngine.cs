@@ -37,12 +37,11 @@ namespace UnityEngine {
 	}
 
 	public static class Resources {
+		static string dir = Path.Combine(AppContext.BaseDirectory, "Resources");
+		static string[] paths = Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(f => Path.ChangeExtension(Path.GetRelativePath(dir, f), null)).ToArray();
 		// The file under Resources at that path, whatever its extension and case; null where there is none.
 		public static T Load<T>(string path) where T : Object, new() {
-			string dir = Path.Combine(AppContext.BaseDirectory, "Resources");
-			foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
-				if (string.Equals(Path.ChangeExtension(Path.GetRelativePath(dir, f), null), path, StringComparison.OrdinalIgnoreCase)) return new T { name = path };
-			return null;
+			return paths.Contains(path, StringComparer.OrdinalIgnoreCase) ? new T { name = path } : null;
 		}
 	}
 
