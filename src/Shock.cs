@@ -29,8 +29,6 @@ public class Shock : MonoBehaviour {
 		if (start == false) {
 			// While idle, every button state shows the base picture.
 			skin.button.active.background = skin.button.hover.background = skin.button.normal.background = img;
-		} else {
-			PlayGun();
 		}
 
 
@@ -47,6 +45,11 @@ public class Shock : MonoBehaviour {
 			Application.LoadLevel("Start");
 			
 		}
+	}
+
+	// Once a frame; OnGUI runs several times a frame.
+	void Update() {
+		PlayGun();
 	}
 
 	private void PlayGun() {

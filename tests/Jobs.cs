@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -67,9 +68,11 @@ public class Jobs {
 		Player.Run("frames 1");
 		Assert.EndsWith(" img/b", Drew("RepeatButton"));
 		Player.Run("tap 180 300");
-		Player.Run("frames 10");
+		// The engine may call OnGUI more than once a frame.
+		Shock shock = GameObject.Find("Main Camera").GetComponent<Shock>();
+		for (int i = 0; i < 10; i++) Application.Frame(() => typeof(Shock).GetMethod("OnGUI", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shock, null));
 		Assert.EndsWith(" img/b1", Drew("RepeatButton"));
-		AudioSource audio = GameObject.Find("Main Camera").GetComponent<AudioSource>();
+		AudioSource audio = shock.audio;
 		Player.Run("frames 69");
 		Assert.True(audio.isPlaying);
 		Player.Run("frames 1");
