@@ -106,7 +106,7 @@ namespace UnityEngine {
 			Build(loadedLevelName = next);
 			next = null;
 		}
-		static void Call(MonoBehaviour m, string name) {
+		public static void Call(MonoBehaviour m, string name) {
 			MethodInfo f = m.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (f != null) f.Invoke(m, null);
 		}

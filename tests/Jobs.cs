@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -70,7 +69,7 @@ public class Jobs {
 		Player.Run("tap 180 300");
 		// The engine may call OnGUI more than once a frame.
 		Shock shock = GameObject.Find("Main Camera").GetComponent<Shock>();
-		for (int i = 0; i < 10; i++) Application.Frame(() => typeof(Shock).GetMethod("OnGUI", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shock, null));
+		for (int i = 0; i < 10; i++) Application.Frame(() => Application.Call(shock, "OnGUI"));
 		Assert.EndsWith(" img/b1", Drew("RepeatButton"));
 		AudioSource audio = shock.audio;
 		Player.Run("frames 69");
