@@ -3,10 +3,10 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class Jobs {
+public class ScreenTests {
 	StringWriter output = new StringWriter();
 
-	public Jobs() {
+	public ScreenTests() {
 		Console.SetOut(output);
 		Player.Begin();
 	}
