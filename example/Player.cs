@@ -1,4 +1,4 @@
-// The start: does the engine's part, building the levels as their scenes hold them and running one frame a typed command.
+// Entry point: does the engine's part, building the levels as their scenes hold them and running one frame a typed command.
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: a headless frame loop holding only the members that src/ and the start use.
+// Stand-in for the Unity engine: a headless frame loop holding only the members that src/ and example/ use.
 using System;
 using System.Collections.Generic;
 using System.IO;
